@@ -400,7 +400,7 @@ namespace DialAGauge
                 double R = Math.Sqrt(X * X + Y * Y);
                 // Atan2 takes X first and Y second, so Phi is measured from the Y-axis, not the
                 // X-axis. That is why Sin gives the new X and Cos gives the new Y. A point at (0,
-                // -0.95) has Phi = pi, and after theta 90 it lands at about (-0.95, 0).
+                // -0.95) has Phi = pi, and after theta 90 it lands at about (0.95, 0).
                 double Phi = Math.Atan2(X, Y) + thetaPrime;
                 vectorShape[i].X = (float)(R * Math.Sin(Phi));
                 vectorShape[i].Y = (float)(R * Math.Cos(Phi));
